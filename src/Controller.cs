@@ -10,7 +10,7 @@ public class Controller : MonoBehaviour
     /// <summary>
     /// Static, so every Controller and the PowerUp scripts share this one speed value.
     /// </summary>
-    public static float walkingSpeed = 15f; //creates a walking speed variable
+    public static float walkingSpeed = 5f; //creates a walking speed variable
 
     private void Awake ()
     {
@@ -34,8 +34,8 @@ public class Controller : MonoBehaviour
         // The vector is not renormalized, so the more the camera tilts up or down, the shorter
         // each step becomes.
         vForward.y = 0; //the Y axis is taken out of the vector calculation
-        // In FixedUpdate, Time.deltaTime is the fixed step, so at speed 15 and a 0.02 step each
-        // tick moves 0.3 units.
+        // In FixedUpdate, Time.deltaTime is the fixed step, so at speed 5 and a 0.02 step each
+        // tick moves 0.1 units.
         Vector3 velocity = vForward * walkingSpeed * Time.deltaTime; //the velocity vector is set based on the speed variable and the direction  the camera is facing
         rb.MovePosition(transform.position + velocity); //moves the transform.position according to the velocity vector
         if (transform.position.y < -10) //checks if the object has fallen too low
