@@ -6,10 +6,8 @@ using N = System.Numerics;
 
 namespace UnityEngine
 {
-    public struct Vector3
+    public record struct Vector3(float x, float y, float z)
     {
-        public float x, y, z;
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator *(Vector3 a, float f) => new Vector3(a.x * f, a.y * f, a.z * f);
         public static implicit operator N.Vector3(Vector3 v) => new N.Vector3(v.x, v.y, v.z);
@@ -98,7 +96,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static HashSet<string> held = new(); // set by the host
+        public static HashSet<string> held = new();
         public static bool GetButton(string buttonName) => held.Contains(buttonName);
     }
 
@@ -152,7 +150,7 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        public static Dictionary<string, Action> scenes = new(); // registered by the host
+        public static Dictionary<string, Action> scenes = new();
         public static void LoadScene(string sceneName)
         {
             foreach (var o in Engine.objects) o.SetActive(false);
