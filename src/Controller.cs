@@ -27,6 +27,10 @@ public class Controller : MonoBehaviour
         {
             Move(); //if button 1 is pressed, the move method is ran
         }
+        if (transform.position.y < -10) //checks if the object has fallen too low
+        {
+            transform.position = spawnPoint; //moves the object back to the spawnpoint
+        }
     }
     private void Move() //creates the move method
     {
@@ -38,9 +42,5 @@ public class Controller : MonoBehaviour
         // tick moves 0.1 units.
         Vector3 velocity = vForward * walkingSpeed * Time.deltaTime; //the velocity vector is set based on the speed variable and the direction  the camera is facing
         rb.MovePosition(transform.position + velocity); //moves the transform.position according to the velocity vector
-        if (transform.position.y < -10) //checks if the object has fallen too low
-        {
-            transform.position = spawnPoint; //moves the object back to the spawnpoint
-        }
     }
 }

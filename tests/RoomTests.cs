@@ -19,12 +19,12 @@ public class RoomTests
         forward.y = 0;
         Engine.Step();
         Assert.Equal(new Vector3(0, 0, 0), Room.player.transform.position);
+        Room.player.transform.position = new Vector3(3, -11, 0); // falls with Fire1 let go
+        Engine.Step();
+        Assert.Equal(new Vector3(0, 0, 0), Room.player.transform.position);
         Input.held.Add("Fire1");
         Engine.Step();
         Assert.Equal(forward * Controller.walkingSpeed * 0.02f, Room.player.transform.position);
-        Room.player.transform.position = new Vector3(3, -11, 0);
-        Engine.Step();
-        Assert.Equal(new Vector3(0, 0, 0), Room.player.transform.position);
     }
 
     [Fact]
