@@ -35,12 +35,10 @@ public class Controller : MonoBehaviour
     private void Move() //creates the move method
     {
        Vector3 vForward = playerCamera.transform.forward; //gets the direction the player camera is facing
-        // The vector is not renormalized, so the more the camera tilts up or down, the shorter
-        // each step becomes.
         vForward.y = 0; //the Y axis is taken out of the vector calculation
         // In FixedUpdate, Time.deltaTime is the fixed step, so at speed 5 and a 0.02 step each
         // tick moves 0.1 units.
-        Vector3 velocity = vForward * walkingSpeed * Time.deltaTime; //the velocity vector is set based on the speed variable and the direction  the camera is facing
+        Vector3 velocity = vForward.normalized * walkingSpeed * Time.deltaTime; //the velocity vector is set based on the speed variable and the direction  the camera is facing
         rb.MovePosition(transform.position + velocity); //moves the transform.position according to the velocity vector
     }
 }

@@ -14,7 +14,7 @@ public class RoomTests
     public void Walk()
     {
         var camera = Room.player.GetComponent<Controller>().playerCamera.transform;
-        camera.Rotate(new Vector3(-30, 0, 0), Space.Self); // tilted up: the step is shorter
+        camera.Rotate(new Vector3(-30, 0, 0), Space.Self); // tilted up: the step keeps its length
         var forward = camera.forward;
         forward.y = 0;
         Engine.Step();
@@ -24,7 +24,7 @@ public class RoomTests
         Assert.Equal(new Vector3(0, 0, 0), Room.player.transform.position);
         Input.held.Add("Fire1");
         Engine.Step();
-        Assert.Equal(forward * Controller.walkingSpeed * 0.02f, Room.player.transform.position);
+        Assert.Equal((Vector3)System.Numerics.Vector3.Normalize(forward) * Controller.walkingSpeed * 0.02f, Room.player.transform.position);
     }
 
     [Fact]
