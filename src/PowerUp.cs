@@ -10,6 +10,7 @@ public class PowerUp : MonoBehaviour
         if(other.gameObject.tag == "SpeedUp") //checks if the object colliding with it is the speedup
         {
             // The coroutine runs on this object, so it keeps going after the pickup is hidden.
+            StopAllCoroutines(); //stops an earlier speedup's timer, so it can't cut this one short
             StartCoroutine(SpeedPowerUp()); //starts the speed powerup method found below
             other.gameObject.SetActive(false); //sets the speedup powerup to false once the player collects it, removing it from the game
         }
@@ -18,8 +19,6 @@ public class PowerUp : MonoBehaviour
     {
         Controller.walkingSpeed = 15; //sets the walking speed float in the controller script to 15, since the player has collided with the speed up
         print("Sped up!" + Controller.walkingSpeed); //prints in debug console that the player has collected the speedup
-        // A second pickup within these 4 seconds starts another timer, but the first timer still
-        // resets the speed when it ends.
         yield return new WaitForSeconds(4); //after 4 seconds
         Controller.walkingSpeed = 5f; //sets the walkingspeed float to its normal value
         print("Slowed down" + Controller.walkingSpeed); //prints in debug that the walking speed has been normalized

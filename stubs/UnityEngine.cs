@@ -67,6 +67,7 @@ namespace UnityEngine
 
         public static void print(object message) => Console.WriteLine(message);
         public void StartCoroutine(IEnumerator routine) => Advance(routine);
+        public void StopAllCoroutines() => waiting.Clear();
         void Advance(IEnumerator routine)
         {
             if (routine.MoveNext()) waiting.Add((routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
