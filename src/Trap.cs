@@ -7,7 +7,7 @@ public class Trap : MonoBehaviour
     {
         if (other.gameObject.tag == "Player") //if distnguishes if the player collides with the object
         {
-            // Static values such as Controller.walkingSpeed are not reset by this reload.
+            Controller.walkingSpeed = 5f; //the reload ends any speedup
             SceneManager.LoadScene("Room"); //loads up the room scene
         }
     }

@@ -78,7 +78,9 @@ public class RoomTests
         var first = Room.player;
         Touch(Room.platform, Room.trap);
         Assert.Same(first, Room.player);
+        Controller.walkingSpeed = 15;
         Touch(first, Room.trap);
+        Assert.Equal(5, Controller.walkingSpeed);
         Assert.NotSame(first, Room.player);
         Assert.Equal(new Vector3(0, 0, 0), Room.player.transform.position);
     }
